@@ -184,9 +184,7 @@ namespace BrinoLio
                         estrazioneData.Data = dataRecordCorrente;
                         estrazioneData.Idx = indiceEstrazione;
                         dictEstrDaVerificare.Add(indiceEstrazione, estrazioneData);
-                        // This flag is never set to true, so the progress callback below never
-                        // runs in this loader.
-                        nuovaDataEstrazione = false;
+                        nuovaDataEstrazione = true;
                         // Here indiceEstrazione always points one past the last draw created, so
                         // the same-date lookup above uses indiceEstrazione - 1.
                         indiceEstrazione++;
@@ -220,15 +218,14 @@ namespace BrinoLio
             //Convert to list.
             List<KeyValuePair<int, EstrazioneData>> listVal = dictEstrDaVerificare.ToList();
 
-            // Sorting by date and renumbering Idx fixes the order of the file, but the dictionary
-            // keys stay the reading-order keys. The Idx of each draw matches its key only if the
-            // file was already in date order.
+            // Sorting by date and renumbering Idx fixes the order of the file; each draw is keyed
+            // by its new Idx.
             listVal.Sort((pair1, pair2) => pair1.Value.Data.CompareTo(pair2.Value.Data));
             _estrazioni.Clear();
             for (int i = 0; i < listVal.Count; i++)
             {
                 listVal[i].Value.Idx = i;
-                _estrazioni.Add(listVal[i].Key, listVal[i].Value);
+                _estrazioni.Add(i, listVal[i].Value);
             }
             #endregion
 
@@ -341,7 +338,7 @@ namespace BrinoLio
             for (int i = 0; i < listVal.Count; i++)
             {
                 listVal[i].Value.Idx = i;
-                _estrazioni.Add(listVal[i].Key, listVal[i].Value);
+                _estrazioni.Add(i, listVal[i].Value);
             }
             #endregion
 

@@ -101,16 +101,16 @@ namespace BrinoLio
         }
 
         /// <summary>
-        /// Per-number statistics for 1..89 on wheel index 0; 90 is not visited because the loop
-        /// stops before it. Every visited number gets an entry even if it never came out.
+        /// Per-number statistics for 1..90 on wheel index 0. Every number gets an entry even if it
+        /// never came out.
         /// </summary>
         public void EsaminaUsciteEstratti(int startIdxEstr, int endIdxEstr, Callback callback)
         {
             _usciteEstratti.Clear();
 
-            for (int u = 1; u < 90; u++)
+            for (int u = 1; u <= 90; u++)
             {
-                callback("", u * 100 / 89);
+                callback("", u * 100 / 90);
 
                 // Unlike the pair scan, the first outing's gap is measured from the range start,
                 // e.g. start 5 and first outing 12 give 7.

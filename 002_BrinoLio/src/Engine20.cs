@@ -1,6 +1,7 @@
 #region Helpers
 using System;
 using System.Collections.Generic;
+using static BrinoLio.Consts;
 #endregion
 namespace BrinoLio
 {
@@ -349,6 +350,7 @@ namespace BrinoLio
                 {
                     if (giorniAmmessi.Contains(estrazione.Data.DayOfWeek))
                     {
+                        List<Numeri> estratti = new List<Numeri>();
                         foreach (Ruota ruota in ruoteCalcolo)
                         {
                             estrRuota = _archivio.GetEstrazioneDelSullaRuotaDi(idxEstr, ruota.Indice);
@@ -356,13 +358,22 @@ namespace BrinoLio
                             {
                                 se = null;
                                 this.Statistica._datiEstratti.TryGetValue(ruota.Indice, out se);
+                                se.ctaMassima[estrRuota.Numeri.GetCtaMax()]++;
+                                se.pari[estrRuota.Numeri.GetQtaPari()]++;
+                                se.dispari[estrRuota.Numeri.GetQtaDispari()]++;
+                                estratti.Add(estrRuota.Numeri);
                             }
                         }
 
                         /* calcolo statistica ruota tutte */
                         StatisticaEstrattiRuota sere = null;
                         this.Statistica._datiEstratti.TryGetValue(Consts.INDICE_RUOTA_TUTTE, out sere);
-                        List<Numeri> estratti = new List<Numeri>();
+                        foreach (Numeri numeri in estratti)
+                        {
+                            sere.ctaMassima[numeri.GetCtaMax()]++;
+                            sere.pari[numeri.GetQtaPari()]++;
+                            sere.dispari[numeri.GetQtaDispari()]++;
+                        }
                     }
                 }
             }
@@ -476,7 +487,7 @@ namespace BrinoLio
                                             esito.primoColpoVincente = colpo;
                                         switch (sortita.TipoSortita)
                                         {
-                                            case TipoSortita.Ambata:
+                                            case TipoSortita.Estratto:
                                                 // A single-number hit is marked as determined only
                                                 // when it came out in one of the given positions.
                                                 // Null posizioniDeterminate means it is never
