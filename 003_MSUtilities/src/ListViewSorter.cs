@@ -29,7 +29,6 @@ namespace MSUtilities
         public ListViewSorter(Type[] tipiColonne)
         {
             _tipiColonne = tipiColonne;
-            _order = SortOrder.Ascending;
         }
 
         public int Compare(object x, object y)
