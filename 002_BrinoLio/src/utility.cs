@@ -61,16 +61,14 @@ namespace BrinoLio
             List<Numeri> ambetti = new List<Numeri>();
             for (int mosso = 0; mosso <= 1; mosso++)
             {
-                int fisso = ambo.Elementi[1 - mosso];
                 foreach (int passo in new int[] { -1, 1 })
                 {
                     int vicino = (ambo.Elementi[mosso] + passo + Consts.MAX_NUMERI - 1) % Consts.MAX_NUMERI + 1;
-                    if (vicino == fisso)
+                    if (vicino == ambo.Elementi[1 - mosso])
                         continue;
-                    List<int> ambetto = new List<int>() { fisso, vicino };
-                    if (mosso == 0)
-                        ambetto.Reverse();
-                    ambetti.Add(new Numeri(ambetto));
+                    Numeri ambetto = new Numeri(ambo.Elementi);
+                    ambetto.Elementi[mosso] = vicino;
+                    ambetti.Add(ambetto);
                 }
             }
             return ambetti;
