@@ -292,18 +292,16 @@ namespace BrinoLio
                                 {
                                     if (er.ContainsAll(n))
                                     {
-                                        if (statRuotaTutte.statisticaNumeriRuota[n.Key].ritAttuale > statRuotaTutte.statisticaNumeriRuota[n.Key].ritMassimo)
-                                            statRuotaTutte.statisticaNumeriRuota[n.Key].ritMassimo = statRuotaTutte.statisticaNumeriRuota[n.Key].ritAttuale;
                                         statRuotaTutte.statisticaNumeriRuota[n.Key].ritAttuale = 0;
                                         // In the aggregate entry, frequency goes up once for each
                                         // wheel that has the combination, unlike in
-                                        // CalcolaStatistiche. After the first wheel resets
-                                        // ritAttuale to 0, later hits in the same draw do not
-                                        // change the maximum.
+                                        // CalcolaStatistiche.
                                         statRuotaTutte.statisticaNumeriRuota[n.Key].frequenza++;
                                     }
                                 }
                             }
+                            if (statRuotaTutte.statisticaNumeriRuota[n.Key].ritAttuale > statRuotaTutte.statisticaNumeriRuota[n.Key].ritMassimo)
+                                statRuotaTutte.statisticaNumeriRuota[n.Key].ritMassimo = statRuotaTutte.statisticaNumeriRuota[n.Key].ritAttuale;
                         }
                     }
                 }

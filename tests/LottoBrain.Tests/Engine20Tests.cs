@@ -82,9 +82,11 @@ namespace LottoBrain.Tests
             Assert.Equal(new[] { 1, 1, 2 }, new[] { unoBari.ritAttuale, unoBari.ritMassimo, unoBari.frequenza });
             StatisticaNumeroRuota amboCagliari = engine.Statistica.LeggiStatisticaRuota(new Ruota(1)).statisticaNumeriRuota["01;10;"];
             Assert.Equal(new[] { 3, 3, 1 }, new[] { amboCagliari.ritAttuale, amboCagliari.ritMassimo, amboCagliari.frequenza });
-            StatisticaNumeroRuota unoTutte = engine.Statistica.LeggiStatisticaTutteLeRuote().statisticaNumeriRuota["01;"];
-            Assert.Equal(0, unoTutte.ritAttuale);
-            Assert.Equal(4, unoTutte.frequenza);
+            StatisticaRuota tutte = engine.Statistica.LeggiStatisticaTutteLeRuote();
+            StatisticaNumeroRuota unoTutte = tutte.statisticaNumeriRuota["01;"];
+            Assert.Equal(new[] { 0, 1, 4 }, new[] { unoTutte.ritAttuale, unoTutte.ritMassimo, unoTutte.frequenza });
+            StatisticaNumeroRuota amboTutte = tutte.statisticaNumeriRuota["01;10;"];
+            Assert.Equal(new[] { 3, 3, 1 }, new[] { amboTutte.ritAttuale, amboTutte.ritMassimo, amboTutte.frequenza });
             StatisticaPosizione primaPosizione = bari.statisticaPosizioni[1];
             Assert.Equal(2, primaPosizione.occorrenzeNumeroPerPosizione[1]);
             Assert.Equal(1, primaPosizione.ritardoNumeroPerPosizione[1]);
