@@ -272,7 +272,16 @@ namespace BrinoLio
             string tot = sr.ReadLine();
             // Convert.ToInt16 limits the header to 32767 draws. A header of 0 makes the percentage
             // below divide by zero, and since that exception is caught, every row is then dropped.
-            int totale = Convert.ToInt16(tot);
+            int totale;
+            try
+            {
+                totale = Convert.ToInt16(tot);
+            }
+            catch
+            {
+                sr.Close();
+                throw;
+            }
             #endregion
 
             #region 1. Leggo dal file e creo la lista di estrazioni da verificare
