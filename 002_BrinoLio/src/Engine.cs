@@ -167,15 +167,17 @@ namespace BrinoLio
                     lastIdxEstrazioneUscita = sortita.IdxEstrazione;
                 }
                 // Mean gap truncated to a whole number, e.g. gaps 3, 4, 6 sum to 13 and give 4.
-                // With no outings the division is by zero.
-                datoAnalisi.MediaDistanze = Math.Truncate( datoAnalisi.MediaDistanze / datoAnalisi.Sortite.Count);
+                // With no outings mean and variance stay 0.
+                if (datoAnalisi.Sortite.Count > 0)
+                    datoAnalisi.MediaDistanze = Math.Truncate( datoAnalisi.MediaDistanze / datoAnalisi.Sortite.Count);
 
                 ////// Rispetto a tutta la media
                 foreach (Sortita sortita in datoAnalisi.Sortite)
                     datoAnalisi.VarianzaDistanze += (int) Math.Pow(sortita.DistanzaDaPrecedente - datoAnalisi.MediaDistanze, 2);
                 // Population variance over the recorded gaps, e.g. gaps 3, 4, 6 with mean 4 give
                 // (1+0+4)/3.
-                datoAnalisi.VarianzaDistanze = datoAnalisi.VarianzaDistanze / datoAnalisi.Sortite.Count;
+                if (datoAnalisi.Sortite.Count > 0)
+                    datoAnalisi.VarianzaDistanze = datoAnalisi.VarianzaDistanze / datoAnalisi.Sortite.Count;
             }
         }
 

@@ -54,6 +54,7 @@ namespace LottoBrain.Tests
             DatoAnalisi novanta = engine.UsciteEstratti["90;"];
             Assert.Equal(4, novanta.RitardoAttuale);
             Assert.Equal(4, novanta.RitardoMassimo);
+            Assert.Equal(new[] { 0.0, 0.0 }, new[] { novanta.MediaDistanze, novanta.VarianzaDistanze });
             Assert.Equal("01;", engine.NumeriOrdinatiPerFrequenza(1).Single().Key);
             Assert.Equal(new[] { "02;", "03;" }, engine.NumeriOrdinatiPerFrequenza(3).Skip(1).Select(p => p.Key).OrderBy(k => k));
             Assert.Equal("01;", engine.NumeriOrdinatiPerRitardoMassimo(1).Single().Key);
