@@ -313,27 +313,29 @@ namespace BrinoLio
         /// <returns>quantita di volte in cui i numeri da valutare sono usciti in qualsiasi ruota nel'intervallo di estrazioni considerate</returns>
         public int ValutaNumeri(Numeri numeriDaValutare, int startIdxEstr, int endIdxEstr)
         {
-            // Counts number-by-draw hits, not draws: a draw holding two of the given numbers adds
-            // 2.
+            // Counts hits of each number on each wheel, not draws: a draw holding two of the given
+            // numbers, or one of them on two wheels, adds 2.
             int numberOfTimesNumbersAppeared = 0;
 
             for (int i = startIdxEstr; i <= endIdxEstr; i++)
             {
-                // Only wheel index 0 is read, whatever the summary says about all wheels.
-                EstrazioneRuota estrDellaRuota = _archivio.GetEstrazioneDelSullaRuotaDi(i, 0);
-                if (estrDellaRuota != null)
+                for (int idxRuota = 0; idxRuota < Consts.MAX_RUOTE; idxRuota++)
                 {
-                    foreach (int numero in numeriDaValutare.Elementi)
+                    EstrazioneRuota estrDellaRuota = _archivio.GetEstrazioneDelSullaRuotaDi(i, idxRuota);
+                    if (estrDellaRuota != null)
                     {
-                        Numeri nums = new Numeri(new List<int>() { numero });
-
-                        if (estrDellaRuota.ContainsAll(nums))
+                        foreach (int numero in numeriDaValutare.Elementi)
                         {
-                            numberOfTimesNumbersAppeared++;
-                        }
-                    }
+                            Numeri nums = new Numeri(new List<int>() { numero });
 
-                } // fine if(estrDellaRuota != null)
+                            if (estrDellaRuota.ContainsAll(nums))
+                            {
+                                numberOfTimesNumbersAppeared++;
+                            }
+                        }
+
+                    } // fine if(estrDellaRuota != null)
+                }
 
             } // fine for{i...}
 

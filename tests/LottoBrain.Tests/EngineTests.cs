@@ -61,11 +61,11 @@ namespace LottoBrain.Tests
         }
 
         [Fact]
-        public void ValutaNumeri_ContaOgniNumeroUscitoSuBari()
+        public void ValutaNumeri_ContaOgniNumeroUscitoSuOgniRuota()
         {
             Engine engine = NuovoEngine();
 
-            Assert.Equal(5, engine.ValutaNumeri(new Numeri(new List<int> { 1, 2, 90 }), 0, 3));
+            Assert.Equal(7, engine.ValutaNumeri(new Numeri(new List<int> { 1, 2, 90 }), 0, 3));
         }
 
         [Fact]
