@@ -466,11 +466,11 @@ namespace BrinoLio
                 // Descending by count of co-outings.
                 return -pair1.Value.CompareTo(pair2.Value);
             });
-            foreach (KeyValuePair<int, int> kkpp in MyList)
+            foreach (KeyValuePair<int, int> pair in MyList)
             {
                 // The sorted order is kept only through insertion order of the Dictionary, which
                 // that type does not guarantee.
-                abbinatoMenoRitardiOrdinato.Add(kkpp.Key, kkpp.Value);
+                abbinatoMenoRitardiOrdinato.Add(pair.Key, pair.Value);
             }
 
 

@@ -420,7 +420,7 @@ namespace LottoBrain
                 // selected, so index 0 is present here.
                 StatisticaCoppiaRuote stcr = ((StatisticaCoppiaRuote)this.listViewEsiti.SelectedItems[0].Tag);
 
-                int quastDaCercare = (int) this.listViewDettaglioRuota.SelectedItems[0].Tag;
+                int ambataDaCercare = (int) this.listViewDettaglioRuota.SelectedItems[0].Tag;
 
                 List<Ruota> ruoteDaGiocare = new List<Ruota>();
                 ruoteDaGiocare.Add(new Ruota(stcr.ruotaUno.Indice));
@@ -431,18 +431,18 @@ namespace LottoBrain
 
                 Engine engine = new Engine(Statiche.archivio);
 
-                Dictionary<int, int> sortita = engine.CalcolaMigliorAbbinato(
-                    idxEstrazioneDal, idxEstrazioneAl, quastDaCercare, ruoteDaGiocare);
+                Dictionary<int, int> abbinati = engine.CalcolaMigliorAbbinato(
+                    idxEstrazioneDal, idxEstrazioneAl, ambataDaCercare, ruoteDaGiocare);
 
-                foreach(int numLotrScovato in sortita.Keys)
+                foreach(int numAbbinato in abbinati.Keys)
                 {
-                    int volte = sortita[numLotrScovato];
+                    int volte = abbinati[numAbbinato];
 
                     // Numbers that never came out together with the forecast are left out.
                     if (volte >= 1)
                     {
                         ListViewItem li = new ListViewItem();
-                        li.Text = numLotrScovato.ToString("##");
+                        li.Text = numAbbinato.ToString("##");
                         li.SubItems.Add(volte.ToString());
 
                         this.listViewAbbinati.Items.Add(li);
