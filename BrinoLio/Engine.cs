@@ -41,7 +41,7 @@ namespace BrinoLio
             // Results from a previous run are dropped so a narrower range never keeps stale pairs.
             _usciteAmbi.Clear();
            
-            for (int u = 1; u < 90; u++)
+            for (int u = 1; u < Consts.MAX_NUMERI; u++)
             {
                 // Integer percentage of the outer loop: u=1 gives 1, u=45 gives 50, u=89 gives
                 // 100.
@@ -49,7 +49,7 @@ namespace BrinoLio
 
                 // Starting z at u+1 visits each unordered pair once and never pairs a number with
                 // itself.
-                for (int z = u + 1; z <= 90; z++)
+                for (int z = u + 1; z <= Consts.MAX_NUMERI; z++)
                 {
                     // -1 marks that the pair has not yet come out inside the range, so the first
                     // outing has no gap to measure.
@@ -108,9 +108,9 @@ namespace BrinoLio
         {
             _usciteEstratti.Clear();
 
-            for (int u = 1; u <= 90; u++)
+            for (int u = 1; u <= Consts.MAX_NUMERI; u++)
             {
-                callback("", u * 100 / 90);
+                callback("", u * 100 / Consts.MAX_NUMERI);
 
                 // Unlike the pair scan, the first outing's gap is measured from the range start,
                 // e.g. start 5 and first outing 12 give 7.
@@ -437,7 +437,7 @@ namespace BrinoLio
             Dictionary<int, int> abbinatoMenoRitardi = new Dictionary<int, int>();
             Dictionary<int, int> abbinatoMenoRitardiOrdinato = new Dictionary<int, int>();
 
-            for (int i = 1; i <= 90; i++)
+            for (int i = 1; i <= Consts.MAX_NUMERI; i++)
                 abbinatoMenoRitardi.Add(i, 0);
 
             for (int i = startIdxEstr; i <= endIdxEstr; i++)

@@ -245,7 +245,7 @@ namespace BrinoLio
 
                                 // Assumes every wheel draw holds exactly five numbers in drawn
                                 // order; fewer numbers would overrun Elementi.
-                                for (int pos=1; pos <= 5; pos++)
+                                for (int pos=1; pos <= Consts.MAX_NUMERI_RUOTA; pos++)
                                 {
                                     int numeroPos = estrRuota.Numeri.Elementi[pos-1];                                    
 

@@ -81,13 +81,13 @@ namespace BrinoLio
                 }
                 // Integer division by a fixed 90, not by the entry count, so fewer entries lower
                 // the result; e.g. a delay total of 1000 gives 11.
-                return ritMedio / 90;
+                return ritMedio / Consts.MAX_NUMERI;
             }
         }
 
         public StatisticaRuota()
         {
-            for (int i = 1; i <= 5; i++)
+            for (int i = 1; i <= Consts.MAX_NUMERI_RUOTA; i++)
             {
                 statisticaPosizioni.Add(i, new StatisticaPosizione(i));
             }           

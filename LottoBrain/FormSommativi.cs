@@ -218,9 +218,9 @@ namespace LottoBrain
                                         }
 
                                         // Considero tutte le opzioni sulle due ruote
-                                        for (int ir1 = 1; ir1 <= 5; ir1++)
+                                        for (int ir1 = 1; ir1 <= Consts.MAX_NUMERI_RUOTA; ir1++)
                                         {
-                                            for (int ir2 = 1; ir2 <= 5; ir2++)
+                                            for (int ir2 = 1; ir2 <= Consts.MAX_NUMERI_RUOTA; ir2++)
                                             {
                                                 // The key for positions 1..5 on each wheel takes the
                                                 // form "2;5". Up to 25 entries exist per wheel pair.
