@@ -126,7 +126,6 @@ namespace BrinoLio
         /// </summary>
         public EstrazioneData GetEstrazioneDel(DateTime data)
         {
-            EstrazioneData estrazione = null;
             foreach (EstrazioneData est in _estrazioni.Values)
             {
                 if (est.Data.Equals(data))

@@ -173,7 +173,7 @@ namespace BrinoLio
 
                 ////// Rispetto a tutta la media
                 foreach (Sortita sortita in datoAnalisi.Sortite)
-                    datoAnalisi.VarianzaDistanze += (int) Math.Pow(sortita.DistanzaDaPrecedente - datoAnalisi.MediaDistanze, 2);
+                    datoAnalisi.VarianzaDistanze += Math.Pow(sortita.DistanzaDaPrecedente - datoAnalisi.MediaDistanze, 2);
                 // Population variance over the recorded gaps, e.g. gaps 3, 4, 6 with mean 4 give
                 // (1+0+4)/3.
                 if (datoAnalisi.Sortite.Count > 0)

@@ -82,7 +82,6 @@ namespace BrinoLio
         /// </summary>
         public bool ContainsAll(Numeri numeriEstratti)
         {
-            bool b = true;
             foreach(int n in numeriEstratti.Elementi)
             {
                 if (!_numeri.Elementi.Contains(n))
@@ -90,11 +89,10 @@ namespace BrinoLio
                     return false;
                 }
             }
-            return b;
+            return true;
         }
         public bool ContainsAllGetPosizioni(Numeri numeriEstratti, out List<int> posizioni)
         {
-            bool b = true;
             posizioni = new List<int>();
             foreach (int n in numeriEstratti.Elementi)
             {
@@ -105,7 +103,7 @@ namespace BrinoLio
                 // Positions are added in the same order as the combination's numbers, not sorted.
                 posizioni.Add(_numeri.GetPosizione(n));
             }
-            return b;
+            return true;
         }
         /// <summary>
         /// Checks only the given drawn positions, numbered 1 to 5; null means all five. A position
@@ -113,7 +111,6 @@ namespace BrinoLio
         /// </summary>
         public bool ContainsAll(Numeri numeriEstratti, List<int> posizioni)
         {
-            bool b = true;
             List<int> posizioniRuota= new List<int>();
             if (posizioni==null)
                 posizioni=new List<int>(){1,2,3,4,5};
@@ -126,7 +123,7 @@ namespace BrinoLio
                     return false;
                 }
             }
-            return b;
+            return true;
         }
 
 
