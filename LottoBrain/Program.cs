@@ -31,10 +31,7 @@ namespace LottoBrain
             // The archive is opened outside the try block, so an exception here ends startup
             // before any window is shown.
             Statiche.archivio = new BrinoLio.ArchivioEstrazioni(Statiche.DBFileName, true);
-            if (Statiche.archivio.Nuovo)
-                Statiche.archivio.CaricaArchivioNuovo(null);
-            else
-                Statiche.archivio.CaricaArchivio(null);
+            Statiche.archivio.CaricaArchivioNuovo(null);
 
             Statiche.configFileName = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData) + @"\LottoBrain\settings.xml";
 
